@@ -2,19 +2,19 @@
 // registry here serves. Written from the callers in src/mainwindow.xaml and src/mainwindow.cs alone:
 // an EventTrigger attached through Interaction.Triggers runs its ControlStoryboardActions when the
 // named event of its element is raised.
+using Microsoft.Expression.Interactivity.Media;
 using System;
 using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Markup;
+using System.Windows.Media.Animation;
 
 [assembly: XmlnsDefinition("http://schemas.microsoft.com/expression/2010/interactivity", "System.Windows.Interactivity")]
 [assembly: XmlnsDefinition("http://schemas.microsoft.com/expression/2010/interactions", "Microsoft.Expression.Interactivity.Media")]
 
 namespace System.Windows.Interactivity
 {
-    using Microsoft.Expression.Interactivity.Media;
-
     public static class Interaction
     {
         // Registered under another name than Triggers, so that XAML reaches the collection through
@@ -88,8 +88,16 @@ namespace Microsoft.Expression.Interactivity.Media
     {
         public ControlStoryboardOption ControlStoryboardOption { get; set; }
 
+        public Storyboard Storyboard { get; set; }
+
+        // Begun against the trigger's element, so that the storyboard's TargetName resolves among
+        // the names of the window that holds it.
         internal void Invoke(DependencyObject element)
         {
+            if (ControlStoryboardOption == ControlStoryboardOption.Play && Storyboard != null)
+            {
+                Storyboard.Begin((FrameworkElement)element);
+            }
         }
     }
 }
