@@ -150,8 +150,8 @@ namespace acadia_connector_v6
 
         public void onDragDelta(object sender, DragDeltaEventArgs e)
         {
-            Canvas.SetLeft(this, Canvas.GetLeft(this) + e.HorizontalChange);
-            Canvas.SetTop(this, Canvas.GetTop(this) + e.VerticalChange);
+            Left += e.HorizontalChange;
+            Top += e.VerticalChange;
         }
 
         // Métodos
@@ -226,7 +226,7 @@ namespace acadia_connector_v6
                         strMessage = strMessage.Replace("Á", "A");
                         strMessage = strMessage.Replace("À", "A");
                         strMessage = strMessage.Replace("Ã", "A");
-                        strMessage = strMessage.Replace("Â", "a");
+                        strMessage = strMessage.Replace("Â", "A");
                         strMessage = strMessage.Replace("Ã", "a");
                         strMessage = strMessage.Replace("é", "e");
                         strMessage = strMessage.Replace("è", "e");
@@ -254,7 +254,7 @@ namespace acadia_connector_v6
                         strMessage = strMessage.Replace("û", "u");
                         strMessage = strMessage.Replace("Ú", "U");
                         strMessage = strMessage.Replace("Ù", "U");
-                        strMessage = strMessage.Replace("Û", "u");
+                        strMessage = strMessage.Replace("Û", "U");
                         data = strMessage;
                     }
                     // Both fields take the processed text, so later reads are compared against
