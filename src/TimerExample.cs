@@ -10,8 +10,7 @@ namespace acadia_connector_v6
 
         public static void Start()
         {
-            // tempo is in milliseconds and is read only here, so a new value takes effect on the
-            // next Start.
+            // tempo is in milliseconds. configureTime applies a new value to the running timer.
             _timer.Interval = new TimeSpan(0, 0, 0, 0, tempo);
             // Removing the handler before adding it keeps repeated Start calls from attaching it
             // twice. Otherwise one tick would run the send logic several times.
@@ -28,6 +27,7 @@ namespace acadia_connector_v6
         {
             tempo = tempoMs;
             _timer.Stop();
+            _timer.Interval = new TimeSpan(0, 0, 0, 0, tempo);
             _timer.Start();
         }
     }

@@ -15,8 +15,8 @@ namespace acadia_connector_v6
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Holds the last line after case, accent and separator processing. Each read is compared
-        /// with it case-insensitively to decide whether anything is resent.
+        /// Holds the last line as read, before case, accent and separator processing. Each read is
+        /// compared with it case-insensitively to decide whether anything is resent.
         /// </summary>
         private string oldString = "";
         /// <summary>
@@ -98,7 +98,7 @@ namespace acadia_connector_v6
         {
             // Runs on the UI thread through DispatcherTimer, so the file read, the UDP sends and
             // any Sleep inside block the window.
-            scrollText(AppWindow.textoParaExibicao);
+            scrollText(AppWindow.textoParaExibicao ?? "");
         }
 
         private void btnClose(object sender, RoutedEventArgs e)
@@ -201,6 +201,7 @@ namespace acadia_connector_v6
                 // redisplayed.
                 if (String.Compare(strMessage, oldString, true) != 0)
                 {
+                    oldString = strMessage; // atualiza a variavel auxiliar
                     if (cbCaixaAlta.IsChecked.Equals(true)) // colocar todo o texto em caixa alta??
                     {
                         strMessage = strMessage.ToUpper();
@@ -257,10 +258,8 @@ namespace acadia_connector_v6
                         strMessage = strMessage.Replace("Û", "U");
                         data = strMessage;
                     }
-                    // Both fields take the processed text, so later reads are compared against
-                    // what was actually sent.
+                    // The display takes the processed text; oldString keeps the line as read.
                     textoParaExibicao = strMessage;
-                    oldString = strMessage; // atualiza a variavel auxiliar
                     UdpClient udpClient = new UdpClient();
                     try
                     {
@@ -293,6 +292,7 @@ namespace acadia_connector_v6
                     }
                     catch (Exception ex)
                     {
+                        udpClient.Close();
                         data = "Ocorreu um erro. O tipo de exceção foi:" + ex.ToString();
                         MessageBox.Show(this, data, "Erro!", MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
@@ -339,9 +339,8 @@ namespace acadia_connector_v6
             dialogo.Filter = "Text Files|*.txt";
             dialogo.DefaultExt = @"*.txt";
             dialogo.Title = @"Selecione o arquivo com os dados para o ACADIA";
-            // ShowDialog returns a nullable bool, so its string is "True" or "False" and never
-            // "OK". This branch is never taken.
-            if (dialogo.ShowDialog().ToString().Equals("OK"))
+            // ShowDialog returns a nullable bool, and "True" means the user confirmed a file.
+            if (dialogo.ShowDialog().ToString().Equals("True"))
             {
                 cbArquivoFonte.Text = dialogo.FileName;
             }
