@@ -24,7 +24,7 @@ namespace acadia_connector_v6
         /// </summary>
         private int scrollPos = 0;
         /// <summary>
-        /// Power state: 0 means stopped and 1 means running. btnClose increments it before
+        /// Power state: 0 means stopped and 1 means running. btnPower_Click increments it before
         /// switching, so a click from 1 reaches case 2 and stops.
         /// </summary>
         private int estado = 0;
@@ -41,7 +41,7 @@ namespace acadia_connector_v6
             string auxConnections = Settings.Default.Ip;
             txtIP.Text = auxConnections;
             auxConnections = Settings.Default.Port;
-            txtIP_Copy.Text = auxConnections;
+            txtPort.Text = auxConnections;
             auxConnections = Settings.Default.SourceFile;
             txtSourceFile.Text = auxConnections;
             auxConnections = Settings.Default.Codificacao;
@@ -101,7 +101,7 @@ namespace acadia_connector_v6
             scrollText(AppWindow.textoParaExibicao ?? "");
         }
 
-        private void btnClose(object sender, RoutedEventArgs e)
+        private void btnPower_Click(object sender, RoutedEventArgs e)
         {
             // Case 1 starts the timer and case 2 saves the settings and stops it. Any path that
             // leaves estado at 0 makes the next click start again.
@@ -128,7 +128,7 @@ namespace acadia_connector_v6
                     break;
                 case 2:
                     Settings.Default.Ip = txtIP.Text;
-                    Settings.Default.Port = txtIP_Copy.Text;
+                    Settings.Default.Port = txtPort.Text;
                     Settings.Default.SourceFile = txtSourceFile.Text;
                     Settings.Default.Codificacao = cbCodificacao.Text;
                     Settings.Default.PS_default = txtDPS.Text;
@@ -163,32 +163,32 @@ namespace acadia_connector_v6
             string data = "";
 
             // Falls back to ASCII when the combo text matches none of the four names below.
-            Encoding utf8 = Encoding.ASCII;
+            Encoding encoding = Encoding.ASCII;
             if(cbCodificacao.SelectionBoxItem.ToString().Equals("ASCII"))
             {
-                utf8 = Encoding.ASCII;
+                encoding = Encoding.ASCII;
             }
             else if(cbCodificacao.SelectionBoxItem.ToString().Equals("UTF-7"))
             {
-                utf8 = Encoding.UTF7;
+                encoding = Encoding.UTF7;
             }
             else if (cbCodificacao.SelectionBoxItem.ToString().Equals("UTF-8"))
             {
-                utf8 = Encoding.UTF8;
+                encoding = Encoding.UTF8;
             }
             else if (cbCodificacao.SelectionBoxItem.ToString().Equals("UNICODE"))
             {
-                utf8 = Encoding.Unicode;
+                encoding = Encoding.Unicode;
             }
             // A read failure just returns. The next tick tries again, and nothing is sent or shown
             // for this tick.
             try
             {
-                System.IO.StreamReader filepath = new System.IO.StreamReader(txtSourceFile.Text, utf8);
+                System.IO.StreamReader reader = new System.IO.StreamReader(txtSourceFile.Text, encoding);
                 // Only the first line is used. ReadLine returns null on an empty file, and the
                 // null is handled by the outer catch below.
-                strMessage = filepath.ReadLine();
-                filepath.Close();
+                strMessage = reader.ReadLine();
+                reader.Close();
             }
             catch (Exception ex)
             {
@@ -265,7 +265,7 @@ namespace acadia_connector_v6
                     {
                         tbVisor.Text = strMessage; // Mostra no visor o texto do arquiv que será enviado.
                         // Envia os DADOS RT e PS
-                        udpClient.Connect(txtIP.Text, Int32.Parse(txtIP_Copy.Text));
+                        udpClient.Connect(txtIP.Text, Int32.Parse(txtPort.Text));
                         if (cbEnviaPS.IsChecked.Equals(true))  // Flag para enviar quando o arquivo é alterado
                         {
                             // Encoding.ASCII turns every non-ASCII character into '?', whatever
@@ -312,7 +312,7 @@ namespace acadia_connector_v6
                             UdpClient udpClient = new UdpClient(); // cria um cliente UDP (datagrama)
                             // Int32.Parse throws on a non-numeric port. Here that exception
                             // reaches the outer catch, which shows nothing.
-                            udpClient.Connect(txtIP.Text, Int32.Parse(txtIP_Copy.Text));
+                            udpClient.Connect(txtIP.Text, Int32.Parse(txtPort.Text));
                             Byte[] sendBytes = Encoding.ASCII.GetBytes(strDefaultPS.Insert(0, "DPS="));
                             udpClient.Send(sendBytes, sendBytes.Length); //PS
                             // Fecha a porta usada e limpa o buffer
@@ -346,7 +346,7 @@ namespace acadia_connector_v6
             }
         }
 
-        private void Teste(object sender, RoutedEventArgs e)
+        private void btnBrowseSourceFile_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialogo = new OpenFileDialog();
             dialogo.Filter = "Text Files|*.txt";
