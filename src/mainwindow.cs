@@ -38,18 +38,12 @@ namespace acadia_connector_v6
         {
             InitializeComponent();
             AppWindow = this; // para o timer inicializar
-            string auxConnections = Settings.Default.Ip;
-            txtIP.Text = auxConnections;
-            auxConnections = Settings.Default.Port;
-            txtPort.Text = auxConnections;
-            auxConnections = Settings.Default.SourceFile;
-            txtSourceFile.Text = auxConnections;
-            auxConnections = Settings.Default.Codificacao;
-            cbCodificacao.Text = auxConnections;
-            auxConnections = Settings.Default.Fabricante;
-            cbArquivoFonte.Text = auxConnections;
-            auxConnections = Settings.Default.PS_default;
-            txtDPS.Text = auxConnections;
+            txtIP.Text = Settings.Default.Ip;
+            txtPort.Text = Settings.Default.Port;
+            txtSourceFile.Text = Settings.Default.SourceFile;
+            cbCodificacao.Text = Settings.Default.Codificacao;
+            cbArquivoFonte.Text = Settings.Default.Fabricante;
+            txtDPS.Text = Settings.Default.PS_default;
             cbCaixaAlta.IsChecked = Settings.Default.CaixaAlta;
             cbRemoveAcentos.IsChecked = Settings.Default.RemoveAcentos;
             cbEnviaPS.IsChecked = Settings.Default.EnviaPS;
@@ -208,7 +202,7 @@ namespace acadia_connector_v6
                     }
                     // Index 1 is the UTF-7 entry, and only then are semicolons replaced with
                     // hyphens.
-                    if (cbCodificacao.SelectedIndex != 0 && cbCodificacao.SelectedIndex == 1)
+                    if (cbCodificacao.SelectedIndex == 1)
                     {
                         strMessage = strMessage.Replace(";", "-");
                     }
